@@ -6,7 +6,7 @@ using System.Text;
 using AutoMate.Plugins.VmWare.Activities.GuestOSOps;
 using AutoMate.Plugins.VmWare.Binders;
 using AutoMate.Plugins.VmWare.Binders.GuestOperations;
-using E = AutoMate.Plugins.VmWare.E;
+using E = AutoMate.Plugins.VmWare.VmWare.E;
 using R = AutoMate.Resources.Plugins.VmWare.R;
 #endregion
 

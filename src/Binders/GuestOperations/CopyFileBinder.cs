@@ -4,7 +4,7 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
 {
     /// <summary>
     /// Holds the settings for copying one file between host and guest. CopyFrom chooses the
-    /// direction and defaults to Host when the key is absent.
+    /// direction and defaults to host_to_guest when the key is absent.
     /// </summary>
     public class CopyFileBinder : GosConnectionBinder
     {
@@ -12,7 +12,7 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         public const string PGuestFile = "GUESTFILE";
         public const string PHostFile = "HOSTFILE";
 
-        public static readonly CopyFrom DCopyFrom = CopyFrom.Host;
+        public static readonly CopyFrom DCopyFrom = CopyFrom.host_to_guest;
 
         string _HostFile;
         string _GuestFile;

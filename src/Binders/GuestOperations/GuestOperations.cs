@@ -1,10 +1,8 @@
 using AutoMate.Resources.Plugins.VmWare;
-using AutoMate.Utilities.UI.ViewModel.Validators;
 using AutoMate.Utilities.UI.Attributes;
 using System.Text;
 using R = AutoMate.Resources.Plugins.VmWare.R;
 using AutoMate.Plugins.VmWare.Binders;
-using AutoMate.Utilities.UI.ViewModel;
 
 namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
 {
