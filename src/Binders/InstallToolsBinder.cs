@@ -30,9 +30,7 @@ namespace AutoMate.Plugins.VmWare.Binders
         public override void Load(AmlParam p, IContext context)
         {
             base.Load(p, context);
-            // Unlike the other timeouts, this one is read without a default, so an unsaved value
-            // comes back as whatever GetString returns for a missing key.
-            PowerOnTimeout = p.GetString(PPowerOnTimeout);
+            PowerOnTimeout = p.GetString(PPowerOnTimeout, DPowerOnTimeout);
         }
 
         public override void Save(AmlParam p, IContext context)
