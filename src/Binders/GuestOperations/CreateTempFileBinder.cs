@@ -24,17 +24,13 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
             p.Set(PResultVariable, ResultVariable);
         }
 
-        /// <summary>
-        /// The exception names "ResultVariable", not the stored key RESULTVARIABLE, so the message
-        /// differs from the other binders.
-        /// </summary>
         public string RResultVariable
         {
             get
             {
                 if (String.IsNullOrWhiteSpace(this.ResultVariable))
                 {
-                    throw new MissingRequiredParameterException("ResultVariable");
+                    throw new MissingRequiredParameterException(PResultVariable);
                 }
                 return this.ResultVariable;
             }
