@@ -68,7 +68,8 @@ namespace AutoMate.Plugins.VmWare.Tests
 
             Assert.DoesNotContain(clause, without.Description);
             Assert.Contains(clause, with.Description);
-            Assert.Equal(option, option.Split('=')[0] + "=" + with.Saved.GetString(option.Split('=')[0]));
+            string[] keyValue = option.Split('=');
+            Assert.Equal(keyValue[1], with.Saved.GetString(keyValue[0]));
         }
 
         [Fact]

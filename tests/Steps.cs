@@ -15,24 +15,23 @@ namespace AutoMate.Plugins.VmWare.Tests
             ActionInfo action = Program.FindAction(tag);
             Activity = Program.FindActivity(action, id);
             Context = new Context(action);
-            Input = new AmlParam();
+            var input = new AmlParam();
             foreach (String pair in pairs.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 String[] keyValue = pair.Split(new[] { '=' }, 2);
-                Input.Set(keyValue[0], keyValue[1]);
+                input.Set(keyValue[0], keyValue[1]);
             }
             if (prepare != null)
             {
-                prepare(Input, Context);
+                prepare(input, Context);
             }
             String description;
-            Saved = Program.RunStep(Context, Activity, Input, out description);
+            Saved = Program.RunStep(Context, Activity, input, out description);
             Description = description;
         }
 
         public Type Activity { get; private set; }
         public Context Context { get; private set; }
-        public AmlParam Input { get; private set; }
         public AmlParam Saved { get; private set; }
         public String Description { get; private set; }
 
