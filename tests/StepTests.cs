@@ -66,9 +66,9 @@ namespace AutoMate.Plugins.VmWare.Tests
         [InlineData("amvmwarevm", "list_snapshots", "VMPATH=/vms/a.vmx RESULTDATASET=snaps SESSION=s1",
             "List the snapshots into dataset \"snaps\" for virtual machine \"/vms/a.vmx\", using session \"s1\"",
             "RESULTDATASET SESSION VMPATH")]
-        [InlineData("amvmwareguest", "connect", "HOSTTYPE=Player VMPATH=/vms/a.vmx GUESTUSERNAME=bob SESSION=g1",
+        [InlineData("amvmwareguest", "connect", "HOSTTYPE=Player VMPATH=/vms/a.vmx GUESTUSERNAME=bob TIMEOUT=500 SESSION=g1",
             "Connect to a guest system as session \"g1\"",
-            "GUESTUSERNAME HOSTTYPE SESSION VMPATH")]
+            "GUESTUSERNAME HOSTTYPE SESSION TIMEOUT VMPATH")]
         [InlineData("amvmwareguest", "disconnect", "SESSION=g1",
             "Close guest session \"g1\"",
             "SESSION")]

@@ -26,8 +26,7 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         public const string PTimeout = "TIMEOUT";
 
         /// <summary>
-        /// Defaults are kept as strings so Save can compare them directly with the bound text. Save
-        /// never writes Timeout, so this value is the one Load always falls back to.
+        /// Defaults are kept as strings so Save can compare them directly with the bound text.
         /// </summary>
         public static readonly string DTimeout = 1200.ToString(); 
         public static readonly HostType DHostType = HostType.VIServer;
@@ -152,6 +151,7 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
             p.Set(PLaunchGui, LaunchGui);
             // A timeout equal to its default is left out, so Load falls back to the default. For
             // example, OpenVMTimeout "60" is not written, while "90" is.
+            if (Timeout != DTimeout) { p.Set(PTimeout, Timeout); }
             if (OpenVMTimeout != DOpenVMTimeout) { p.Set(POpenVMTimeout, OpenVMTimeout); }
             if (PowerOnTimeout != DPowerOnTimeout) { p.Set(PPowerOnTimeout, PowerOnTimeout); }
             if (ToolsTimeout != DToolsTimeout) { p.Set(PToolsTimeout, ToolsTimeout); }

@@ -26,8 +26,7 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         public const string PTimeout = "TIMEOUT";
 
         /// <summary>
-        /// Unlike ConnectBinder, Save here writes Timeout when it differs from "1200", so a changed
-        /// overall timeout is kept.
+        /// Save writes Timeout when it differs from "1200", so a changed overall timeout is kept.
         /// </summary>
         public static readonly string DTimeout = 1200.ToString();
         public static readonly HostType DHostType = HostType.VIServer;
