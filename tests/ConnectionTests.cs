@@ -61,16 +61,18 @@ namespace AutoMate.Plugins.VmWare.Tests
         [InlineData("amvmwareguest", "connect", "PASSWORD", "HOSTTYPE=Server")]
         [InlineData("amvmwareguest", "connect", "GUESTPASSWORD", "HOSTTYPE=Workstation")]
         [InlineData("amvmwareguest", "login", "LOGINPASSWORD", "SESSION=g1")]
-        public void PasswordIsKeptOnlyWhenEncryptedAndNotBlank(string tag, string id, string key, string pairs)
+        public void PasswordIsKeptEncryptedWhenNotBlank(string tag, string id, string key, string pairs)
         {
             var encrypted = new Step(tag, id, pairs, (p, context) => p.Set(key, context.Encrypt("pw")));
             var plain = new Step(tag, id, pairs + " " + key + "=pw");
             var blank = new Step(tag, id, pairs, (p, context) => p.Set(key, context.Encrypt(" ")));
 
-            string saved = encrypted.Saved.GetString(key);
-            Assert.True(encrypted.Context.IsEncrypted(saved));
-            Assert.Equal("pw", encrypted.Context.Decrypt(saved));
-            Assert.False(plain.Saved.Has(key));
+            foreach (Step step in new[] { encrypted, plain })
+            {
+                string saved = step.Saved.GetString(key);
+                Assert.True(step.Context.IsEncrypted(saved));
+                Assert.Equal("pw", step.Context.Decrypt(saved));
+            }
             Assert.False(blank.Saved.Has(key));
         }
     }

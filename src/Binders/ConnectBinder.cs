@@ -73,9 +73,9 @@ namespace AutoMate.Plugins.VmWare.Binders
             Hostname = p.GetString(PHostname);
             Username = p.GetString(PUsername);
             var secPassword = p.GetString(PPassword);
-            // The password is assigned only when the stored value is encrypted; otherwise Password
-            // keeps its earlier value.
+            // An encrypted stored value is decrypted; a plain-text one loads as it is.
             if (context.IsEncrypted(secPassword)) Password = context.Decrypt(secPassword);
+            else Password = secPassword;
             ConnectionTimeout = p.GetString(PConnectionTimeout, DConnectionTimeout);
         }
 

@@ -105,8 +105,9 @@ namespace AutoMate.Plugins.VmWare.Binders
             HostType = p.GetEnum(PHostType, DHostType);
             Username = p.GetString(PUsername);
             var secPassword = p.GetString(PPassword);
-            // A plain-text stored value is ignored, leaving Password unchanged.
+            // An encrypted stored value is decrypted; a plain-text one loads as it is.
             if (context.IsEncrypted(secPassword)) Password = context.Decrypt(secPassword);
+            else Password = secPassword;
             ConnectionTimeout = p.GetString(PConnectionTimeout, DConnectionTimeout);
         }
 

@@ -11,7 +11,7 @@ namespace AutoMate.Plugins.VmWare.Activities.GuestOSOps
         ResourceClass = typeof(R),
 
         LabelResource = "ActivityLabelGuestOSOpsCopyFile",
-        TitleResource = "ActivityLabelGuestOSOpsCopyFile",
+        TitleResource = "ActivityTitleGuestOSOpsCopyFile",
 
         CategoryResource = "CategoryFiles",
         KeywordsResource = "KeywordsGuestOSOpsCopyFile",

@@ -85,14 +85,13 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         public HostType HostType { get { return _HostType; } set { _HostType = value; RaisePropertyChanged("HostType"); } }
 
         /// <summary>
-        /// Returns the decrypted value only when the stored text is recognised as encrypted. Plain
-        /// or missing text loads as an empty string, so a password saved unencrypted is dropped
-        /// rather than shown.
+        /// Returns the decrypted value when the stored text is recognised as encrypted. Plain text
+        /// loads as it is, and missing text as an empty string.
         /// </summary>
         string GetEncryptedString(AmlParam p, IContext context, string PName)
         {
             var encrypted = p.GetString(PName);
-            return context.IsEncrypted(encrypted) ? context.Decrypt(encrypted) : string.Empty;
+            return context.IsEncrypted(encrypted) ? context.Decrypt(encrypted) : encrypted ?? string.Empty;
         }
 
         /// <summary>

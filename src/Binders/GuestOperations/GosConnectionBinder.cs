@@ -88,12 +88,12 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         public HostType HostType { get { return _HostType; } set { _HostType = value; RaisePropertyChanged("HostType"); } }
 
         /// <summary>
-        /// Plain or missing stored text loads as an empty string, not as the raw value.
+        /// Encrypted text is decrypted, plain text loads as it is, and missing text as an empty string.
         /// </summary>
         string GetEncryptedString(AmlParam p, IContext context, string PName)
         {
             var encrypted = p.GetString(PName);
-            return context.IsEncrypted(encrypted) ? context.Decrypt(encrypted) : string.Empty;
+            return context.IsEncrypted(encrypted) ? context.Decrypt(encrypted) : encrypted ?? string.Empty;
         }
 
         public override void Load(AmlParam p, IContext context)

@@ -20,13 +20,16 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         {
             base.Load(p, context);
             LoginUsername = p.GetString(PLoginUsername);
-            // The stored password is read as raw text and only kept when the context recognises it
-            // as encrypted. A value that is not recognised leaves LoginPassword unchanged, which
-            // is null on a fresh binder.
+            // The stored password is decrypted when the context recognises it as encrypted, and
+            // kept as it is otherwise.
             string enc = p.GetString(PLoginPassword);
             if (context.IsEncrypted(enc))
             {
                 LoginPassword = context.Decrypt(enc);
+            }
+            else
+            {
+                LoginPassword = enc;
             }
             LoginConsole = p.GetBoolean(PLoginConsole);
         }
