@@ -88,7 +88,8 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         public HostType HostType { get { return _HostType; } set { _HostType = value; RaisePropertyChanged("HostType"); } }
 
         /// <summary>
-        /// Encrypted text is decrypted, plain text loads as it is, and missing text as an empty string.
+        /// Encrypted text is decrypted, plain text loads as it is, and missing text as an empty
+        /// string.
         /// </summary>
         string GetEncryptedString(AmlParam p, IContext context, string PName)
         {
