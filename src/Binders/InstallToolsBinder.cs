@@ -12,7 +12,7 @@ namespace AutoMate.Plugins.VmWare.Binders
     /// </summary>
     public class InstallToolsBinder : VmTimeoutBinder
     {
-        public static readonly String DPowerOnTimeout = 60.ToString();
+        public static readonly String DPowerOnTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
         public const String PPowerOnTimeout = "POWERONTIMEOUT";
 
         private String _PowerOnTimeout;

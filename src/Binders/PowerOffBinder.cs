@@ -12,7 +12,7 @@ namespace AutoMate.Plugins.VmWare.Binders
     /// </summary>
     public class PowerOffBinder : VmTimeoutBinder
     {
-        public static readonly String DToolsTimeout = 300.ToString();
+        public static readonly String DToolsTimeout = VmWare.DefaultLongTimeoutSeconds.ToString();
         public const String PSoftPowerCycle = "SOFT";
         public const String PToolsTimeout = "TOOLSTIMEOUT";
         private String _ToolsTimeout;

@@ -13,7 +13,7 @@ namespace AutoMate.Plugins.VmWare.Binders
     public class VmConnectionBinder : GenericBinder
     {
         public static readonly HostType DHostType = HostType.VIServer;
-        public static readonly String DConnectionTimeout = 60.ToString();
+        public static readonly String DConnectionTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
         public const String PHostType = "HOSTTYPE";
         public const String PHostname = "SERVER";
         public const String PUsername = "USERNAME";

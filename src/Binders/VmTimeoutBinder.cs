@@ -12,8 +12,8 @@ namespace AutoMate.Plugins.VmWare.Binders
     /// </summary>
     public class VmTimeoutBinder : VmConnectionBinder
     {
-        public static readonly String DTimeout = 300.ToString();
-        public static readonly String DOpenVMTimeout = 60.ToString();
+        public static readonly String DTimeout = VmWare.DefaultLongTimeoutSeconds.ToString();
+        public static readonly String DOpenVMTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
         public const String PTimeout = "TIMEOUT";
         public const String POpenVMTimeout = "OPENVMTIMEOUT";
         public const String PVmPath = "VMPATH";

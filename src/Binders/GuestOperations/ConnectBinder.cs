@@ -28,13 +28,13 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         /// <summary>
         /// Defaults are kept as strings so Save can compare them directly with the bound text.
         /// </summary>
-        public static readonly string DTimeout = 1200.ToString(); 
+        public static readonly string DTimeout = VmWare.DefaultVeryVeryLongTimeoutSeconds.ToString(); 
         public static readonly HostType DHostType = HostType.VIServer;
-        public static readonly string DOpenVMTimeout = 60.ToString();
-        public static readonly string DPowerOnTimeout = 60.ToString();
-        public static readonly string DToolsTimeout = 300.ToString();
-        public static readonly string DLoginTimeout = 60.ToString();
-        public static readonly string DConnectionTimeout = 60.ToString();
+        public static readonly string DOpenVMTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
+        public static readonly string DPowerOnTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
+        public static readonly string DToolsTimeout = VmWare.DefaultLongTimeoutSeconds.ToString();
+        public static readonly string DLoginTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
+        public static readonly string DConnectionTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
 
         string _Timeout;
         public string Timeout { get { return _Timeout; } set { _Timeout = value; RaisePropertyChanged("Timeout"); } }

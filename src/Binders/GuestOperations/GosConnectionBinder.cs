@@ -28,13 +28,13 @@ namespace AutoMate.Plugins.VmWare.Binders.GuestOperations
         /// <summary>
         /// Save writes Timeout when it differs from "1200", so a changed overall timeout is kept.
         /// </summary>
-        public static readonly string DTimeout = 1200.ToString();
+        public static readonly string DTimeout = VmWare.DefaultVeryVeryLongTimeoutSeconds.ToString();
         public static readonly HostType DHostType = HostType.VIServer;
-        public static readonly string DOpenVMTimeout = 60.ToString();
-        public static readonly string DPowerOnTimeout = 60.ToString();
-        public static readonly string DToolsTimeout = 300.ToString();
-        public static readonly string DLoginTimeout = 60.ToString();
-        public static readonly string DConnectionTimeout = 60.ToString();
+        public static readonly string DOpenVMTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
+        public static readonly string DPowerOnTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
+        public static readonly string DToolsTimeout = VmWare.DefaultLongTimeoutSeconds.ToString();
+        public static readonly string DLoginTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
+        public static readonly string DConnectionTimeout = VmWare.DefaultShortTimeoutSeconds.ToString();
 
         HostTypeConnection _HostTypeConnection;
         public HostTypeConnection HostTypeConnection { get { return _HostTypeConnection; } set { _HostTypeConnection = value; RaisePropertyChanged("HostTypeConnection"); } }
