@@ -71,11 +71,11 @@ namespace AutoMate.Plugins.VmWare
                             {
                                 // The file name is appended directly, so the file is only found
                                 // when InstallPath ends with a directory separator.
-                                string vixPlistPath = installPath + "VixCOM.dll";
+                                string vixComPath = installPath + "VixCOM.dll";
 
                                 // The registry entry alone is not enough; the COM library must
                                 // also exist on disk.
-                                if (File.Exists(vixPlistPath)) return true;
+                                if (File.Exists(vixComPath)) return true;
                             }
                         }
                     }
